@@ -1,0 +1,255 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GamePoint : MonoBehaviour {
+
+    public Canvas EndCanvas;
+    public Canvas RccCanvas;
+    public GameObject nativeAds;
+    int live;
+    public Text LiveText;
+    Renderer rendering;
+    public Text timing;
+    private float timer;
+    private int minutes;
+    private int seconds;
+    private bool shaomao;
+    private bool TimerBool;
+    private float timeincr;
+    public GameObject tryBtn;
+    public GameObject nextBtn;
+    public GameObject imageFailed;
+    public GameObject imageComplete;
+    public AudioSource damage;
+    //Slider
+    public Image ImageSld;
+    public Text TextSld;
+    //bad Move
+    public GameObject badMoveTxt; 
+
+    private bool exst;
+    public GameObject Cartoon;
+    public Image comment;
+    public Text Coment;
+    public AudioClip ClipLoss;
+    public AudioClip ClipWin;
+    bool AdShw = false;
+    
+    
+
+	// Use this for initialization
+	void Start () {
+        // Loss is live < 0, so two lives allow three hits: 2, 1, 0, then -1 fails.
+        live = 2;
+        LiveText.text = live.ToString();
+        // Countdown in seconds: 300 shows as 05:00.
+        timer = 300;
+        badMoveTxt.SetActive(false);
+        ImageSld.gameObject.SetActive(false);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+        timer -= Time.deltaTime;
+        // Example: timer 125.7 gives 02:05.
+        minutes = (int)(timer / 60);
+        seconds = (int)(timer % 60);
+        if (exst == false) {
+            timing.text = minutes.ToString("00") + ":" + seconds.ToString("00");
+        } else {
+            timing.text = "Times Up";
+        }
+        if (TimerBool == true)
+        {
+            timeincr += Time.deltaTime;
+            ImageSld.gameObject.SetActive(true);
+        }
+        // exst makes the timeout fire once; timer keeps falling but the screen shows Times Up.
+        if (timer < 0 && exst == false)
+        {
+            damage.clip = ClipLoss;
+            damage.Play();
+            TimerBool = false;
+            timeincr = 0;
+            ImageSld.gameObject.SetActive(false);
+            comment.gameObject.SetActive(true);
+            Coment.text = "Hold Your Ears, Bend 10 Times";
+            exst = true;
+            Cartoon.gameObject.SetActive(true);
+            Invoke("EndCan", 5f);
+        }
+
+        // Full bar at 5 s, matching the EndCanWin delay. The cast binds before the multiply, so
+        // the text steps by 20: 2.7 s reads 40%.
+        ImageSld.fillAmount = timeincr / 5f;
+        TextSld.text = ((int)timeincr * 20).ToString() + "%";
+	}
+
+    void OnCollisionEnter(Collision other)
+    {
+        if (other.gameObject.tag == "Object")
+        {
+            if (PlayerPrefs.GetInt("SoundOnOff") == 0)
+            {
+                damage.Play();
+            }
+            badMoveTxt.SetActive(true);
+            badMoveTxt.GetComponent<Text>().text = "Bad Move";
+            Invoke("badmov", 2f);
+
+            // Restore the last hit object before tracking the new one, so a blinking object is not
+            // left hidden.
+            if (rendering != null)
+            {
+                rendering.enabled = true;
+            }
+            rendering = other.gameObject.GetComponent<Renderer>();
+            // Toggles the renderer every 1.15 s, one hidden-visible cycle per 2.3 s.
+            InvokeRepeating("showGogo", 0f, 1.15f);
+            live -= 1;
+            LiveText.text = live.ToString();
+            if (live < 0)
+            {
+                damage.clip = ClipLoss;
+                damage.Play();
+                TimerBool = false;
+                timeincr = 0;
+                ImageSld.gameObject.SetActive(false);
+                comment.gameObject.SetActive(true);
+                Coment.text = "Hold Your Ears, Bend 10 Times";
+                Cartoon.gameObject.SetActive(true);
+                Invoke("EndCan", 5f);
+            }
+        } else if (other.gameObject.tag == "building") {
+            if (PlayerPrefs.GetInt("SoundOnOff") == 0)
+            {
+                damage.Play();
+            }
+            badMoveTxt.SetActive(true);
+            badMoveTxt.GetComponent<Text>().text = "Bad Move";
+            Invoke("badmov", 2f);
+            live -= 1;
+            LiveText.text = live.ToString();
+            if (live < 0)
+            {
+                damage.clip = ClipLoss;
+                damage.Play();
+                TimerBool = false;
+                timeincr = 0;
+                ImageSld.gameObject.SetActive(false);
+                comment.gameObject.SetActive(true);
+                Coment.text = "Hold Your Ears, Bend 10 Times";
+                Cartoon.gameObject.SetActive(true);
+                Invoke("EndCan", 5f);
+            }
+        }
+    }
+
+    void badmov() {        
+        badMoveTxt.SetActive(false);
+    }
+
+    void EndCan() {
+        Cartoon.gameObject.SetActive(false);
+        EndCanvas.GetComponent<Canvas>().enabled = true;
+        RccCanvas.gameObject.SetActive(false);
+        nativeAds.SetActive(true);
+        tryBtn.SetActive(true);
+        nextBtn.SetActive(false);
+        imageFailed.SetActive(true);
+        imageComplete.SetActive(false);
+        // AdShw is shared with WinCan, so only the first end screen in a round shows an ad, even
+        // when several hits schedule EndCan.
+        if (AdShw == false) {
+            GoogleMobileAdsDemoScript.instance.Losser();
+            AdShw = true;
+        }
+    }
+
+    void WinCan() {
+        EndCanvas.GetComponent<Canvas>().enabled = true;
+        RccCanvas.gameObject.SetActive(false);
+        nativeAds.SetActive(true);
+        tryBtn.SetActive(false);
+        nextBtn.SetActive(true);
+        imageFailed.SetActive(false);
+        imageComplete.SetActive(true);
+        if (AdShw == false)
+        {
+            GoogleMobileAdsDemoScript.instance.Winner();
+            AdShw = true;
+        }
+    }
+
+    void EndCanWin() {
+        // Runs 5 s after entering EndBox; timeincr above 0 means the car has not left a trigger
+        // since, as OnTriggerExit clears it.
+        if (timeincr > 0) {
+            if (live >= 0) {                
+                // LevelNumber stops at 20; the last level repeats.
+                if (PlayerPrefs.GetInt("LevelNumber") < 20)
+                {
+                    PlayerPrefs.SetInt("LevelNumber", PlayerPrefs.GetInt("LevelNumber") + 1);
+                } 
+                else if (PlayerPrefs.GetInt("LevelNumber") == 20)
+                {
+                    PlayerPrefs.SetInt("LevelNumber", PlayerPrefs.GetInt("LevelNumber"));
+                }
+                comment.gameObject.SetActive(true);
+                Coment.text = "Congratulations! You Park the Car Safely";
+                damage.clip = ClipWin;
+                damage.Play();
+                // Holds the car still for the 2 s before the win screen.
+                gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
+                Invoke("WinCan", 2);
+            }
+            else if (live < 0) {
+                damage.clip = ClipLoss;
+                damage.Play();
+                TimerBool = false;
+                timeincr = 0;
+            ImageSld.gameObject.SetActive(false);
+            comment.gameObject.SetActive(true);
+                Coment.text = "Hold Your Ears, Bend 10 Times";
+                Cartoon.gameObject.SetActive(true);
+                Invoke("EndCan", 5f);
+            }
+            TimerBool = false;
+        }
+    }
+
+    void showGogo()
+    {
+        if (shaomao == false)
+        {
+            rendering.enabled = false;
+            shaomao = true;
+        }
+        else
+        {
+            rendering.enabled = true;
+            shaomao = false;
+        }
+    }
+
+    void OnTriggerExit(Collider other)
+    {
+        // Leaving any trigger, not only EndBox, resets the hold.
+        TimerBool = false;
+        timeincr = 0;
+        ImageSld.gameObject.SetActive(false);
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "EndBox")
+        {
+            TimerBool = true ;
+            Invoke("EndCanWin", 5f);
+        } else if (other.gameObject.tag == "Cuba") {
+            // Cuba objects vanish on contact and cost nothing.
+            other.gameObject.SetActive(false);
+        }
+    }
+}
