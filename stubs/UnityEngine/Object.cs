@@ -32,7 +32,6 @@ namespace UnityEngine
 		}
 
 		public GameObject gameObject => this;
-		public bool activeSelf => active;
 		public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
 		public void SetActive (bool value)
