@@ -28,6 +28,8 @@ public class GamePoint : MonoBehaviour {
     public GameObject badMoveTxt; 
 
     private bool exst;
+    // Set when the round is won or lost to hits, so a later timeout leaves its end screen alone.
+    private bool roundOver;
     public GameObject Cartoon;
     public Image comment;
     public Text Coment;
@@ -66,7 +68,7 @@ public class GamePoint : MonoBehaviour {
             ImageSld.gameObject.SetActive(true);
         }
         // exst makes the timeout fire once; timer keeps falling but the screen shows Times Up.
-        if (timer < 0 && exst == false)
+        if (timer < 0 && exst == false && roundOver == false)
         {
             damage.clip = ClipLoss;
             damage.Play();
@@ -106,11 +108,13 @@ public class GamePoint : MonoBehaviour {
             }
             rendering = other.gameObject.GetComponent<Renderer>();
             // Toggles the renderer every 1.15 s, one hidden-visible cycle per 2.3 s.
+            CancelInvoke("showGogo");
             InvokeRepeating("showGogo", 0f, 1.15f);
             live -= 1;
             LiveText.text = live.ToString();
             if (live < 0)
             {
+                roundOver = true;
                 damage.clip = ClipLoss;
                 damage.Play();
                 TimerBool = false;
@@ -133,6 +137,7 @@ public class GamePoint : MonoBehaviour {
             LiveText.text = live.ToString();
             if (live < 0)
             {
+                roundOver = true;
                 damage.clip = ClipLoss;
                 damage.Play();
                 TimerBool = false;
@@ -184,8 +189,8 @@ public class GamePoint : MonoBehaviour {
 
     void EndCanWin() {
         // Runs 5 s after entering EndBox; timeincr above 0 means the car has not left a trigger
-        // since, as OnTriggerExit clears it.
-        if (timeincr > 0) {
+        // since, as OnTriggerExit clears it. After the countdown has run out, parking wins nothing.
+        if (timeincr > 0 && exst == false) {
             if (live >= 0) {                
                 // LevelNumber stops at 20; the last level repeats.
                 if (PlayerPrefs.GetInt("LevelNumber") < 20)
@@ -198,6 +203,7 @@ public class GamePoint : MonoBehaviour {
                 }
                 comment.gameObject.SetActive(true);
                 Coment.text = "Congratulations! You Park the Car Safely";
+                roundOver = true;
                 damage.clip = ClipWin;
                 damage.Play();
                 // Holds the car still for the 2 s before the win screen.
@@ -246,6 +252,7 @@ public class GamePoint : MonoBehaviour {
         if (other.gameObject.tag == "EndBox")
         {
             TimerBool = true ;
+            CancelInvoke("EndCanWin");
             Invoke("EndCanWin", 5f);
         } else if (other.gameObject.tag == "Cuba") {
             // Cuba objects vanish on contact and cost nothing.

@@ -113,6 +113,7 @@ public class PauseSetting : MonoBehaviour
 			button.Play ();
 		}
 		Time.timeScale = 1;
+		pauseCanvas.enabled = false;
 		QuitCanvas.enabled = false;
 		RccCanvas.gameObject.SetActive (true);
 		nativeAds.SetActive (false);

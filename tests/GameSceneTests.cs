@@ -110,6 +110,10 @@ public class GameSceneTests : GameTest
 		Assert.True (Active ("tryBtn") && Active ("imageFailed"));
 		Assert.False (Active ("nextBtn") || Active ("RccCanvas"));
 		Assert.Single (System.Text.RegularExpressions.Regex.Matches (output, "ad: losser"));
+		// Parking after the time is up wins nothing.
+		Play ("enter EndBox", "wait 8");
+		Assert.Equal (1, Pref ("LevelNumber"));
+		Assert.False (Active ("nextBtn"));
 	}
 
 	[Fact]
@@ -130,6 +134,7 @@ public class GameSceneTests : GameTest
 		Play ("hit building", "wait 5");
 		Assert.Equal ("-1", Text ("LiveText"));
 		Assert.True (On ("EndCanvas") && Active ("imageFailed"));
+		Assert.DoesNotContain ("plays loss", Play ("wait 300"));
 	}
 
 	[Fact]
@@ -148,6 +153,9 @@ public class GameSceneTests : GameTest
 		Assert.True (On ("EndCanvas") && Active ("nextBtn") && Active ("imageComplete"));
 		Assert.False (Active ("tryBtn"));
 		Assert.Contains ("ad: winner", output);
+		// A countdown that runs out later leaves the win screen.
+		Assert.DoesNotContain ("plays loss", Play ("wait 300"));
+		Assert.True (Active ("nextBtn") && Active ("imageComplete"));
 	}
 
 	[Fact]
@@ -160,6 +168,11 @@ public class GameSceneTests : GameTest
 		Play ("wait 6");
 		Assert.Equal (4, Pref ("LevelNumber"));
 		Assert.False (On ("EndCanvas"));
+		// Coming back starts the 5 s hold again, and it wins once.
+		Play ("enter EndBox", "wait 1", "exit EndBox", "wait 1", "enter EndBox", "wait 4");
+		Assert.Equal (4, Pref ("LevelNumber"));
+		Play ("wait 4");
+		Assert.Equal (5, Pref ("LevelNumber"));
 		// The last level stays the last.
 		PlayerPrefs.SetInt ("LevelNumber", 20);
 		Play (GameScene, "enter EndBox", "wait 8");

@@ -77,6 +77,9 @@ namespace UnityEngine
 		internal static void Schedule (MonoBehaviour target, string method, float time, float repeat) =>
 			invokes.Add ((target, method, clock + time, repeat));
 
+		internal static void Cancel (MonoBehaviour target, string method) =>
+			invokes.RemoveAll (i => i.target == target && i.method == method);
+
 		internal static void Call (MonoBehaviour b, string method, params object[] args)
 		{
 			var m = b.GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);

@@ -83,6 +83,8 @@ namespace UnityEngine
 		public void InvokeRepeating (string methodName, float time, float repeatRate) =>
 			EngineHost.Schedule (this, methodName, time, repeatRate);
 
+		public void CancelInvoke (string methodName) => EngineHost.Cancel (this, methodName);
+
 		public static void print (object message) => Console.WriteLine (message);
 	}
 
