@@ -6,16 +6,16 @@ public class GamePoint : MonoBehaviour {
     public Canvas EndCanvas;
     public Canvas RccCanvas;
     public GameObject nativeAds;
-    int live;
+    int lives;
     public Text LiveText;
     Renderer rendering;
     public Text timing;
     private float timer;
     private int minutes;
     private int seconds;
-    private bool shaomao;
-    private bool TimerBool;
-    private float timeincr;
+    private bool blinkHidden;
+    private bool holding;
+    private float holdTime;
     public GameObject tryBtn;
     public GameObject nextBtn;
     public GameObject imageFailed;
@@ -27,7 +27,7 @@ public class GamePoint : MonoBehaviour {
     //bad Move
     public GameObject badMoveTxt; 
 
-    private bool exst;
+    private bool timesUp;
     // Set when the round is won or lost to hits, so a later timeout leaves its end screen alone.
     private bool roundOver;
     public GameObject Cartoon;
@@ -35,15 +35,15 @@ public class GamePoint : MonoBehaviour {
     public Text Coment;
     public AudioClip ClipLoss;
     public AudioClip ClipWin;
-    bool AdShw = false;
+    bool adShown = false;
     
     
 
 	// Use this for initialization
 	void Start () {
-        // Loss is live < 0, so two lives allow three hits: 2, 1, 0, then -1 fails.
-        live = 2;
-        LiveText.text = live.ToString();
+        // Loss is lives < 0, so two lives allow three hits: 2, 1, 0, then -1 fails.
+        lives = 2;
+        LiveText.text = lives.ToString();
         // Countdown in seconds: 300 shows as 05:00.
         timer = 300;
         badMoveTxt.SetActive(false);
@@ -57,35 +57,35 @@ public class GamePoint : MonoBehaviour {
         // Example: timer 125.7 gives 02:05.
         minutes = (int)(timer / 60);
         seconds = (int)(timer % 60);
-        if (exst == false) {
+        if (timesUp == false) {
             timing.text = minutes.ToString("00") + ":" + seconds.ToString("00");
         } else {
             timing.text = "Times Up";
         }
-        if (TimerBool == true)
+        if (holding == true)
         {
-            timeincr += Time.deltaTime;
+            holdTime += Time.deltaTime;
             ImageSld.gameObject.SetActive(true);
         }
-        // exst makes the timeout fire once; timer keeps falling but the screen shows Times Up.
-        if (timer < 0 && exst == false && roundOver == false)
+        // timesUp makes the timeout fire once; timer keeps falling but the screen shows Times Up.
+        if (timer < 0 && timesUp == false && roundOver == false)
         {
             damage.clip = ClipLoss;
             damage.Play();
-            TimerBool = false;
-            timeincr = 0;
+            holding = false;
+            holdTime = 0;
             ImageSld.gameObject.SetActive(false);
             comment.gameObject.SetActive(true);
             Coment.text = "Hold Your Ears, Bend 10 Times";
-            exst = true;
+            timesUp = true;
             Cartoon.gameObject.SetActive(true);
             Invoke("EndCan", 5f);
         }
 
         // Full bar at 5 s, matching the EndCanWin delay. The cast binds before the multiply, so
         // the text steps by 20: 2.7 s reads 40%.
-        ImageSld.fillAmount = timeincr / 5f;
-        TextSld.text = ((int)timeincr * 20).ToString() + "%";
+        ImageSld.fillAmount = holdTime / 5f;
+        TextSld.text = ((int)holdTime * 20).ToString() + "%";
 	}
 
     void OnCollisionEnter(Collision other)
@@ -110,15 +110,15 @@ public class GamePoint : MonoBehaviour {
             // Toggles the renderer every 1.15 s, one hidden-visible cycle per 2.3 s.
             CancelInvoke("showGogo");
             InvokeRepeating("showGogo", 0f, 1.15f);
-            live -= 1;
-            LiveText.text = live.ToString();
-            if (live < 0)
+            lives -= 1;
+            LiveText.text = lives.ToString();
+            if (lives < 0)
             {
                 roundOver = true;
                 damage.clip = ClipLoss;
                 damage.Play();
-                TimerBool = false;
-                timeincr = 0;
+                holding = false;
+                holdTime = 0;
                 ImageSld.gameObject.SetActive(false);
                 comment.gameObject.SetActive(true);
                 Coment.text = "Hold Your Ears, Bend 10 Times";
@@ -133,15 +133,15 @@ public class GamePoint : MonoBehaviour {
             badMoveTxt.SetActive(true);
             badMoveTxt.GetComponent<Text>().text = "Bad Move";
             Invoke("badmov", 2f);
-            live -= 1;
-            LiveText.text = live.ToString();
-            if (live < 0)
+            lives -= 1;
+            LiveText.text = lives.ToString();
+            if (lives < 0)
             {
                 roundOver = true;
                 damage.clip = ClipLoss;
                 damage.Play();
-                TimerBool = false;
-                timeincr = 0;
+                holding = false;
+                holdTime = 0;
                 ImageSld.gameObject.SetActive(false);
                 comment.gameObject.SetActive(true);
                 Coment.text = "Hold Your Ears, Bend 10 Times";
@@ -164,11 +164,11 @@ public class GamePoint : MonoBehaviour {
         nextBtn.SetActive(false);
         imageFailed.SetActive(true);
         imageComplete.SetActive(false);
-        // AdShw is shared with WinCan, so only the first end screen in a round shows an ad, even
+        // adShown is shared with WinCan, so only the first end screen in a round shows an ad, even
         // when several hits schedule EndCan.
-        if (AdShw == false) {
+        if (adShown == false) {
             GoogleMobileAdsDemoScript.instance.Losser();
-            AdShw = true;
+            adShown = true;
         }
     }
 
@@ -180,18 +180,18 @@ public class GamePoint : MonoBehaviour {
         nextBtn.SetActive(true);
         imageFailed.SetActive(false);
         imageComplete.SetActive(true);
-        if (AdShw == false)
+        if (adShown == false)
         {
             GoogleMobileAdsDemoScript.instance.Winner();
-            AdShw = true;
+            adShown = true;
         }
     }
 
     void EndCanWin() {
-        // Runs 5 s after entering EndBox; timeincr above 0 means the car has not left a trigger
+        // Runs 5 s after entering EndBox; holdTime above 0 means the car has not left a trigger
         // since, as OnTriggerExit clears it. After the countdown has run out, parking wins nothing.
-        if (timeincr > 0 && exst == false) {
-            if (live >= 0) {                
+        if (holdTime > 0 && timesUp == false) {
+            if (lives >= 0) {                
                 // LevelNumber stops at 20; the last level repeats.
                 if (PlayerPrefs.GetInt("LevelNumber") < 20)
                 {
@@ -210,40 +210,40 @@ public class GamePoint : MonoBehaviour {
                 gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
                 Invoke("WinCan", 2);
             }
-            else if (live < 0) {
+            else if (lives < 0) {
                 damage.clip = ClipLoss;
                 damage.Play();
-                TimerBool = false;
-                timeincr = 0;
+                holding = false;
+                holdTime = 0;
             ImageSld.gameObject.SetActive(false);
             comment.gameObject.SetActive(true);
                 Coment.text = "Hold Your Ears, Bend 10 Times";
                 Cartoon.gameObject.SetActive(true);
                 Invoke("EndCan", 5f);
             }
-            TimerBool = false;
+            holding = false;
         }
     }
 
     void showGogo()
     {
-        if (shaomao == false)
+        if (blinkHidden == false)
         {
             rendering.enabled = false;
-            shaomao = true;
+            blinkHidden = true;
         }
         else
         {
             rendering.enabled = true;
-            shaomao = false;
+            blinkHidden = false;
         }
     }
 
     void OnTriggerExit(Collider other)
     {
         // Leaving any trigger, not only EndBox, resets the hold.
-        TimerBool = false;
-        timeincr = 0;
+        holding = false;
+        holdTime = 0;
         ImageSld.gameObject.SetActive(false);
     }
 
@@ -251,7 +251,7 @@ public class GamePoint : MonoBehaviour {
     {
         if (other.gameObject.tag == "EndBox")
         {
-            TimerBool = true ;
+            holding = true ;
             CancelInvoke("EndCanWin");
             Invoke("EndCanWin", 5f);
         } else if (other.gameObject.tag == "Cuba") {
