@@ -9,7 +9,7 @@ public class Cartoon : MonoBehaviour {
 	void Start () {
         // Runs once. Start waits for the first activation, so an object that starts inactive reads
         // LevelNumber when first shown, and later changes within the scene do not move it.
-        func();
+        MoveToLevelSpot();
 	}
 	
 	// Update is called once per frame
@@ -21,7 +21,7 @@ public class Cartoon : MonoBehaviour {
     /// One position per LevelNumber 1 to 20, all at y = 0. Any other value, including the unset
     /// default 0, leaves the object where the scene put it.
     /// </summary>
-    void func()
+    void MoveToLevelSpot()
     {
         if (PlayerPrefs.GetInt("LevelNumber") == 1)
         {
