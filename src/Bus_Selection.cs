@@ -32,8 +32,8 @@ public class Bus_Selection : MonoBehaviour {
         bus[0].SetActive(true);
         bus[1].SetActive(false);
         bus[2].SetActive(false);
-        rightbtn.GetComponent<Button>().interactable=false;
-        leftbtn.GetComponent<Button>().interactable=true;  
+        rightbtn.interactable=false;
+        leftbtn.interactable=true;  
         RewarededImage.SetActive(false);
         UnityBtn.SetActive(false);
         FaceBtn.SetActive(false);
@@ -50,8 +50,8 @@ public class Bus_Selection : MonoBehaviour {
         // would step again to bus[2] in one press.
         if (bus[0].activeInHierarchy == true)
         {
-            leftbtn.GetComponent<Button>().interactable=true;            
-            rightbtn.GetComponent<Button>().interactable=true;
+            leftbtn.interactable=true;            
+            rightbtn.interactable=true;
             bus[0].SetActive(false);
             bus[1].SetActive(true);
             bus[2].SetActive(false);  
@@ -76,8 +76,8 @@ public class Bus_Selection : MonoBehaviour {
         else if (bus[1].activeInHierarchy == true)
         { 
             // At bus[2] left is disabled; a press there only plays the sound.
-            leftbtn.GetComponent<Button>().interactable=false;            
-            rightbtn.GetComponent<Button>().interactable=true;
+            leftbtn.interactable=false;            
+            rightbtn.interactable=true;
             bus[0].SetActive(false);
             bus[1].SetActive(false);
             bus[2].SetActive(true); 
@@ -108,8 +108,8 @@ public class Bus_Selection : MonoBehaviour {
         // Right steps 2→1→0; bus[0] needs no unlock, so Select always shows there.
         if (bus[1].activeInHierarchy == true)
         {
-            rightbtn.GetComponent<Button>().interactable=false;            
-            leftbtn.GetComponent<Button>().interactable=true;
+            rightbtn.interactable=false;            
+            leftbtn.interactable=true;
             bus[0].SetActive(true);
             bus[1].SetActive(false);
             bus[2].SetActive(false);   
@@ -120,8 +120,8 @@ public class Bus_Selection : MonoBehaviour {
         }
         else if (bus[2].activeInHierarchy == true)
         {
-            rightbtn.GetComponent<Button>().interactable=true;            
-            leftbtn.GetComponent<Button>().interactable=true;
+            rightbtn.interactable=true;            
+            leftbtn.interactable=true;
             bus[0].SetActive(false);
             bus[1].SetActive(true);
             bus[2].SetActive(false);

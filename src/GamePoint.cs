@@ -157,7 +157,7 @@ public class GamePoint : MonoBehaviour {
 
     void EndCan() {
         Cartoon.gameObject.SetActive(false);
-        EndCanvas.GetComponent<Canvas>().enabled = true;
+        EndCanvas.enabled = true;
         RccCanvas.gameObject.SetActive(false);
         nativeAds.SetActive(true);
         tryBtn.SetActive(true);
@@ -173,7 +173,7 @@ public class GamePoint : MonoBehaviour {
     }
 
     void WinCan() {
-        EndCanvas.GetComponent<Canvas>().enabled = true;
+        EndCanvas.enabled = true;
         RccCanvas.gameObject.SetActive(false);
         nativeAds.SetActive(true);
         tryBtn.SetActive(false);

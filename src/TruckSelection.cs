@@ -54,8 +54,8 @@ public class TruckSelection : MonoBehaviour {
 		// Steps Travis, Rebel, Sahin, Bull. At Bull nothing changes, and the left button is
 		// already disabled.
 		if (Travis.activeInHierarchy) {
-						leftbtn.GetComponent<Button> ().interactable = true;
-			rightbtn.GetComponent<Button> ().interactable = true;
+						leftbtn.interactable = true;
+			rightbtn.interactable = true;
 						// An unset unlock key reads as 0, so the truck shows the ad offer until
 						// its key is 1. Any other value leaves both panels as they were.
 						if (PlayerPrefs.GetInt ("Rebel") == 0) {
@@ -70,8 +70,8 @@ public class TruckSelection : MonoBehaviour {
 						Sahin.SetActive (false);
 						Bull.SetActive (false);
 				} else if (Rebel.activeInHierarchy) {
-						leftbtn.GetComponent<Button> ().interactable = true;
-			rightbtn.GetComponent<Button> ().interactable = true;
+						leftbtn.interactable = true;
+			rightbtn.interactable = true;
 						if (PlayerPrefs.GetInt ("Sahin") == 0) {
 								AdPan.SetActive (true);
 								SelectBtn.SetActive (false);
@@ -84,8 +84,8 @@ public class TruckSelection : MonoBehaviour {
 						Sahin.SetActive (true);
 						Bull.SetActive (false);
 				} else if (Sahin.activeInHierarchy) {
-						leftbtn.GetComponent<Button> ().interactable = false;
-						rightbtn.GetComponent<Button> ().interactable = true;
+						leftbtn.interactable = false;
+						rightbtn.interactable = true;
 			if (PlayerPrefs.GetInt ("Bull") == 0) {
 								AdPan.SetActive (true);
 								SelectBtn.SetActive (false);
@@ -109,8 +109,8 @@ public class TruckSelection : MonoBehaviour {
 		// so the ad panel is simply hidden.
 		if (Rebel.activeInHierarchy) 
 		{
-			rightbtn.GetComponent<Button> ().interactable = false;
-			leftbtn.GetComponent<Button> ().interactable = true;
+			rightbtn.interactable = false;
+			leftbtn.interactable = true;
 			AdPan.SetActive(false);
 			SelectBtn.SetActive(true);
 			Travis.SetActive (true);
@@ -119,8 +119,8 @@ public class TruckSelection : MonoBehaviour {
 			Bull.SetActive (false);
 		} else 
 		if (Sahin.activeInHierarchy) {
-						rightbtn.GetComponent<Button> ().interactable = true;
-						leftbtn.GetComponent<Button> ().interactable = true;
+						rightbtn.interactable = true;
+						leftbtn.interactable = true;
 						if (PlayerPrefs.GetInt ("Rebel") == 0) {
 								AdPan.SetActive (true);
 								SelectBtn.SetActive (false);
@@ -133,8 +133,8 @@ public class TruckSelection : MonoBehaviour {
 						Sahin.SetActive (false);
 						Bull.SetActive (false);
 				} else if (Bull.activeInHierarchy) {
-						rightbtn.GetComponent<Button> ().interactable = true;
-						leftbtn.GetComponent<Button> ().interactable = true;
+						rightbtn.interactable = true;
+						leftbtn.interactable = true;
 						if (PlayerPrefs.GetInt ("Sahin") == 0) {
 								AdPan.SetActive (true);
 								SelectBtn.SetActive (false);
