@@ -251,8 +251,8 @@ public static class Game
 		var cartoon = Obj ("Cartoon", null, false);
 		cartoon.AddComponent<Cartoon> ();
 		var names = new [] { "Travis", "Rebel", "Sahin", "Bull" };
-		vs.Players = new GameObject [4];
-		for (int i = 0; i < 4; i++) {
+		vs.Players = new GameObject [names.Length];
+		for (int i = 0; i < names.Length; i++) {
 			var truck = vs.Players [i] = Obj (names [i], null, false);
 			truck.tag = "Player";
 			truck.AddComponent<Rigidbody> ();
